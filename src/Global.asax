@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Petrol_Bunk.MvcApplication" Language="C#" %>
