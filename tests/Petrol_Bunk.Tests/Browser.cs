@@ -5,6 +5,9 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Xunit;
 
+// The tests share the company row and the running program: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Petrol_Bunk.Tests
 {
     // Talks to the running program at http://127.0.0.1:8080 as a browser does, with its own cookies.
