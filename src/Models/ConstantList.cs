@@ -27,7 +27,7 @@ namespace Petrol_Bunk.Models
         public static List<string> YearList()
         {
             List<string> yrlist = new List<string>();
-            for (int i = 2020; i <= 2025; i++)
+            for (int i = 2020; i <= System.DateTime.Now.Year; i++)
             {
                 yrlist.Add(i.ToString());
             }
