@@ -6,13 +6,10 @@ cd "$(dirname "$0")"
 root=$(pwd)
 mode=${1:-start}
 
-need=""
-for cmd in mono:mono-complete fastcgi-mono-server4:mono-fastcgi-server4 nginx:nginx-light pg_ctlcluster:postgresql; do
-    command -v "${cmd%%:*}" >/dev/null || need="$need ${cmd#*:}"
-done
-if [ -n "$need" ]; then
+packages="mono-complete mono-fastcgi-server4 nginx-light postgresql"
+if ! dpkg -s $packages >/dev/null 2>&1; then
     apt-get update -qq
-    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $packages >/dev/null
 fi
 
 dotnet build src/Petrol_Bunk.csproj -nologo -v q
