@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;
-using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.SqlServer;
 using System.Text.RegularExpressions;
 using Npgsql;
@@ -31,11 +30,6 @@ namespace SqlServer
         {
             DbCommand sql = SqlProviderServices.Instance.CreateCommandDefinition(providerManifest, commandTree).CreateCommand();
             return new PgCommandDefinition(ToPostgres(sql.CommandText), sql.Parameters);
-        }
-
-        protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, Lazy<StoreItemCollection> storeItemCollection)
-        {
-            return true;
         }
 
         public static string ToPostgres(string tsql)
