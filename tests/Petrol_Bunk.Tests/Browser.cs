@@ -52,5 +52,11 @@ namespace Petrol_Bunk.Tests
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
+
+        // A day far from today that no other test or run has used, so that its rows are the test's own.
+        public static DateTime UnusedDay()
+        {
+            return new DateTime(2100, 1, 1).AddDays(new Random().Next(300000));
+        }
     }
 }

@@ -57,7 +57,7 @@ namespace Petrol_Bunk.Tests
             string present = Browser.Unique("Emp"), absent = Browser.Unique("Emp");
             string presentId = IdOf(await SaveEmployee("0", present), present);
             string absentId = IdOf(await SaveEmployee("0", absent), absent);
-            DateTime day = new DateTime(2100, 1, 1).AddDays(new Random().Next(300000));
+            DateTime day = Browser.UnusedDay();
 
             string answer = await browser.PostRead("/Admin/ManageEmployee/AddAttendance_Post", "dt", day.ToString("yyyy-MM-dd"), "TotalChk", presentId, "TotalUnCk", absentId);
             Assert.Equal("\"Attendance Added\"", answer);

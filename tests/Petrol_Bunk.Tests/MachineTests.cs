@@ -8,12 +8,6 @@ namespace Petrol_Bunk.Tests
     {
         private readonly Browser browser = new Browser();
 
-        // A day far from today that no other test or run has used, so that its readings are this test's own.
-        private static DateTime UnusedDay()
-        {
-            return new DateTime(2100, 1, 1).AddDays(new Random().Next(300000));
-        }
-
         private static string Typed(DateTime day)
         {
             return day.ToString("dd-MM-yyyy");
@@ -27,7 +21,7 @@ namespace Petrol_Bunk.Tests
         [Fact]
         public async Task OpeningReadingIsAnsweredByGetReadings_PostingAgainUpdatesIt()
         {
-            DateTime day = UnusedDay();
+            DateTime day = Browser.UnusedDay();
             string readings = "/Admin/MachineRead/getReadings?MachineId=2&ReadingDate=" + Typed(day);
             Assert.Equal("\"\"", await browser.Get(readings));
 
@@ -41,7 +35,7 @@ namespace Petrol_Bunk.Tests
         [Fact]
         public async Task ClosingGivesNextOpeningToGetMaxReading_AndShowsInStockReport()
         {
-            DateTime day = UnusedDay();
+            DateTime day = Browser.UnusedDay();
             await PostOpening(2, day, "1000", "100");
             string page = await browser.PostRead("/Admin/MachineRead/CloseReadingByDate_Post", "MachineId", "2", "ReadingDate", Typed(day), "ReadingVal", "1000",
                 "Price", "100", "CloseReadingVal", "200", "TestingLtr", "5", "Sales", "195", "FindSales", "195", "TotAmt", "19500");
