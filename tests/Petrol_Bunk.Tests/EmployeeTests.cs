@@ -11,15 +11,16 @@ namespace Petrol_Bunk.Tests
         private readonly Browser browser = new Browser();
 
         // Saves an employee through the multipart form, with a photo where one is given, and returns the list page.
-        private async Task<string> SaveEmployee(string id, string name, byte[] photo = null)
+        private async Task<string> SaveEmployee(string id, string name, byte[] photo = null, string type = "Pump", string photoName = "photo.png")
         {
             var form = new MultipartFormDataContent();
             form.Add(new StringContent(id), "EmployeeId");
             form.Add(new StringContent(name), "EmpName");
             form.Add(new StringContent("9500"), "SalAmt");
+            form.Add(new StringContent(type), "EmpType");
             if (photo != null)
             {
-                form.Add(new ByteArrayContent(photo), "EmpImg", "photo.png");
+                form.Add(new ByteArrayContent(photo), "EmpImg", photoName);
             }
             var response = await browser.Client.PostAsync("/Admin/ManageEmployee/AddEmployee_Post", form);
             Assert.True(response.IsSuccessStatusCode);
@@ -32,7 +33,7 @@ namespace Petrol_Bunk.Tests
         }
 
         [Fact]
-        public async Task EmployeeAddedWithPhotoIsListed_EditRenamesIt_DeleteRemovesIt()
+        public async Task EmployeeAddedWithPhotoIsListed_EditChangesNameAndType_DeleteRemovesIt()
         {
             string name = Browser.Unique("Emp");
             byte[] photo = { 137, 80, 78, 71, 1, 2, 3 };
@@ -42,13 +43,23 @@ namespace Petrol_Bunk.Tests
             string src = Regex.Match(page, "src=\"(/Images/[^\"]+)\"[^<]*</td>\\s*<td>" + name).Groups[1].Value;
             Assert.Equal(photo, await browser.Client.GetByteArrayAsync(src));
 
-            page = await SaveEmployee(id, name + "X");
+            page = await SaveEmployee(id, name + "X", null, "Manager");
             Assert.Contains("Updated Employee Details", page);
             Assert.Equal(id, IdOf(page, name + "X"));
+            Assert.Contains(name + "X</td><td></td><td>Manager</td>", page);
 
             page = await browser.PostRead("/Admin/ManageEmployee/DeleteEmployee_Post/" + id);
             Assert.Contains("Deleted Employee Details", page);
             Assert.DoesNotContain(name, page);
+        }
+
+        [Fact]
+        public async Task PhotoThatIsNotAnImageIsNotKept()
+        {
+            string name = Browser.Unique("Emp");
+            string page = await SaveEmployee("0", name, new byte[] { 1, 2, 3 }, "Pump", "notes.txt");
+            Assert.Contains("Added Employee Details", page);
+            Assert.Matches("<td>\\s*</td>\\s*<td>" + name + "</td>", page);
         }
 
         [Fact]

@@ -10,6 +10,8 @@ namespace Petrol_Bunk.Areas.Admin.Controllers
     {
         // GET: Admin/ManageEmployee
         string status = "";
+        // Photos are kept only with these extensions, so no uploaded file is run by the server.
+        string[] ImageTypes = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
         public ActionResult AddEmployee(int id = 0)
         {
             Petrol_BunkEntities db = new Petrol_BunkEntities();
@@ -37,12 +39,13 @@ namespace Petrol_Bunk.Areas.Admin.Controllers
 
                 obj.RowStatus = 0;
                 obj.InsertedDate = DateTime.Now;
+                obj.EmpImg = null; // the form binds the upload itself here; the photo name is set below only when it is kept
                 if (Request.Files["EmpImg"] != null)
                 {
                     HttpPostedFileBase file = Request.Files["EmpImg"];
-                    FilePath = DateTime.Now.ToString("ddmm_hhss")
+                    FilePath = DateTime.Now.ToString("ddMMyyyy_HHmmss")
                                  + System.IO.Path.GetExtension(file.FileName);
-                    if (file.ContentLength != 0)
+                    if (file.ContentLength != 0 && ImageTypes.Contains(System.IO.Path.GetExtension(FilePath).ToLower()))
                     {
                         obj.EmpImg = FilePath;
                         file.SaveAs(Server.MapPath("~/Images/" + FilePath));
@@ -62,14 +65,14 @@ namespace Petrol_Bunk.Areas.Admin.Controllers
             {
                 TblEmployee dbObj = db.TblEmployees.Where(x => x.EmployeeId == obj.EmployeeId).FirstOrDefault();
                 dbObj.EmpName = obj.EmpName; dbObj.Address = obj.Address; dbObj.Mob = obj.Mob;
-                dbObj.ShiftType = obj.ShiftType; dbObj.OtAmt = obj.OtAmt;
+                dbObj.ShiftType = obj.ShiftType; dbObj.OtAmt = obj.OtAmt; dbObj.EmpType = obj.EmpType;
                 dbObj.AadharCardNo = obj.AadharCardNo;dbObj.SalAmt = obj.SalAmt;
                 if (Request.Files["EmpImg"] != null)
                 {
                     HttpPostedFileBase file = Request.Files["EmpImg"];
-                    FilePath = DateTime.Now.ToString("ddmm_hhss")
+                    FilePath = DateTime.Now.ToString("ddMMyyyy_HHmmss")
                                  + System.IO.Path.GetExtension(file.FileName);
-                    if (file.ContentLength != 0)
+                    if (file.ContentLength != 0 && ImageTypes.Contains(System.IO.Path.GetExtension(FilePath).ToLower()))
                     {
                         dbObj.EmpImg = FilePath;
                         file.SaveAs(Server.MapPath("~/Images/" + FilePath));
