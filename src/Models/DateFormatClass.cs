@@ -7,20 +7,17 @@ namespace Petrol_Bunk.Models
     {
         public static string Format1(object date)
         {
-            string yyymmdd = string.Format("{0:dd/MM/yyyy}", date);
-            return yyymmdd;
+            return string.Format("{0:dd/MM/yyyy}", date);
         }
 
         public static string Format2(object date)
         {
-            string yyymmdd = string.Format("{0:dd-MMM-yyyy}", date);
-            return yyymmdd;
+            return string.Format("{0:dd-MMM-yyyy}", date);
         }
 
         public static string Format3(object date)
         {
-            string yyymmdd = String.Format("{0:yyyy-MM-dd}", date);
-            return yyymmdd;
+            return String.Format("{0:yyyy-MM-dd}", date);
         }
     }
 }

@@ -14,9 +14,9 @@ namespace Petrol_Bunk.Models
 
         public static string ReverseYYYMMDD(string Date = "")
         {
-            string[] res = Date.ToString().Split('-');
+            string[] res = Date.Split('-');
             Date = res[2] + "-" + res[1] + "-" + res[0];
-            return Date.ToString();
+            return Date;
         }
     }
 }

@@ -59,7 +59,7 @@ namespace Petrol_Bunk.Areas.Admin.Controllers
                     if(custRemAmt != null)
                     {
                         decimal updatedRemAmt = Convert.ToDecimal(custRemAmt.RemAmt);
-                        updatedRemAmt = updatedRemAmt + Convert.ToDecimal(balanceAmt);
+                        updatedRemAmt = updatedRemAmt + balanceAmt;
                         custRemAmt.RemAmt = remAmt;
                         context.Entry(custRemAmt).State = System.Data.Entity.EntityState.Modified;
                         if (context.SaveChanges() > 0)

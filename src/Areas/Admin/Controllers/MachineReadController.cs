@@ -114,7 +114,7 @@ namespace Petrol_Bunk.Areas.Admin.Controllers
         {
             string msg = "";
             Petrol_BunkEntities db = new Petrol_BunkEntities();
-            string dt = Reverse_Date.ReverseYYYMMDD(ReadingDate.ToString());
+            string dt = Reverse_Date.ReverseYYYMMDD(ReadingDate);
             DateTime rdTime = Convert.ToDateTime(dt);
             TblMachineReading rding = db.TblMachineReadings.Where(x => x.MachineId == MachineId && x.CloseReadingDate == rdTime).FirstOrDefault();
             if (rding != null)
