@@ -97,11 +97,11 @@ namespace Petrol_Bunk.Areas.Admin.Controllers
         public ActionResult MakeFullPayment_Post(int id = 0,decimal RemAmt = 0,string PaymentType = "",string Remarks = "")
         {
             Petrol_BunkEntities context = new Petrol_BunkEntities();
-            var remAmt = context.TblCustomers.Where(x => x.CustId == id).FirstOrDefault();
+            var cust = context.TblCustomers.Where(x => x.CustId == id).FirstOrDefault();
             TblCreadit obj = new TblCreadit();
-            if(remAmt != null)
+            if(cust != null)
             {
-                remAmt.RemAmt = 0;
+                cust.RemAmt = 0;
                 
              
                 obj.Amt = 0;

@@ -23,13 +23,13 @@ namespace Petrol_Bunk.Areas.Admin.Controllers
             string dt = Reverse_Date.ReverseYYYMMDD(ReadingDate);
             DateTime rddt = Convert.ToDateTime(dt);
             TblMachineReadingDetail mdet = new TblMachineReadingDetail();
-            TblMachineReading msg = db.TblMachineReadings.Where(x => x.MachineId == obj.MachineId && x.ReadingDate == rddt).FirstOrDefault();
-            if (msg != null)
+            TblMachineReading reading = db.TblMachineReadings.Where(x => x.MachineId == obj.MachineId && x.ReadingDate == rddt).FirstOrDefault();
+            if (reading != null)
             {
-                msg.ReadingVal = obj.ReadingVal;
-                msg.Price = obj.Price;
-                msg.ModifidDate = DateTime.Now;
-                db.Entry(msg).State = System.Data.Entity.EntityState.Modified;
+                reading.ReadingVal = obj.ReadingVal;
+                reading.Price = obj.Price;
+                reading.ModifidDate = DateTime.Now;
+                db.Entry(reading).State = System.Data.Entity.EntityState.Modified;
                 if (db.SaveChanges() > 0)
                 {
                    
@@ -133,18 +133,18 @@ namespace Petrol_Bunk.Areas.Admin.Controllers
             Petrol_BunkEntities db = new Petrol_BunkEntities();
             TblMachineReading crob = new TblMachineReading();
             DateTime rddt = Convert.ToDateTime(Reverse_Date.ReverseYYYMMDD(ReadingDate));
-            TblMachineReading msg = db.TblMachineReadings.Where(x => x.MachineId == obj.MachineId && x.ReadingDate == rddt).FirstOrDefault();
-            if (msg != null)
+            TblMachineReading reading = db.TblMachineReadings.Where(x => x.MachineId == obj.MachineId && x.ReadingDate == rddt).FirstOrDefault();
+            if (reading != null)
             {
-                msg.CloseReadingVal = obj.CloseReadingVal;
-                msg.TotAmt = obj.TotAmt;
-                msg.Sales = obj.Sales;
-                msg.TestingLtr = obj.TestingLtr;
-                msg.FindSales = obj.FindSales;
-                msg.RowStatus = 0;
-                msg.CloseReadingDate = obj.ReadingDate.Value.AddDays(1);
-                msg.NextOpnReading = Convert.ToDecimal(obj.ReadingVal) + Convert.ToDecimal(obj.CloseReadingVal) - Convert.ToDecimal(obj.TestingLtr);
-                db.Entry(msg).State = System.Data.Entity.EntityState.Modified;
+                reading.CloseReadingVal = obj.CloseReadingVal;
+                reading.TotAmt = obj.TotAmt;
+                reading.Sales = obj.Sales;
+                reading.TestingLtr = obj.TestingLtr;
+                reading.FindSales = obj.FindSales;
+                reading.RowStatus = 0;
+                reading.CloseReadingDate = obj.ReadingDate.Value.AddDays(1);
+                reading.NextOpnReading = Convert.ToDecimal(obj.ReadingVal) + Convert.ToDecimal(obj.CloseReadingVal) - Convert.ToDecimal(obj.TestingLtr);
+                db.Entry(reading).State = System.Data.Entity.EntityState.Modified;
                 if (db.SaveChanges() > 0)
                 {
                     DateTime dt = obj.ReadingDate.Value.AddDays(1);
